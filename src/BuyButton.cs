@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class BuyButton : MonoBehaviour
+{
+	public Shop shop;
+
+	/// <summary>
+	/// Each button's pack is chosen in the Inspector through packType.
+	/// </summary>
+	public enum GoldPack { GOLD_5, GOLD_15, GOLD_50, GOLD_150, GOLD_500};
+	public GoldPack packType;
+	
+	private void OnClick()
+	{
+		Debug.Log ("BuyButton");
+	}
+}

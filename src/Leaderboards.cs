@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Leaderboards : MonoBehaviour 
+{
+	void OnClick()
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ToMenu : MonoBehaviour
+{
+	void OnClick ()
+	{
+		// Loads the first scene in the build list.
+		Application.LoadLevel (0);
+	}
+}
