@@ -45,8 +45,10 @@ public class SaveMe : MonoBehaviour
 
 	public void Show ()
 	{
-		// Too little gold skips the offer and goes straight to the results panel.
+		// Too little gold skips the offer and goes straight to the results panel, ending the
+		// pending continue as a timeout does.
 		if (GameManager.Instance.gAmount < GameManager.Instance.goldAmountNeeded) {
+			PlayerPrefs.SetInt("SaveMe", 0);
 			panel.SwitchOn();
 		}
 		else {
