@@ -110,7 +110,7 @@ public static class Levels
 			piece.transform.localEulerAngles = new Vector3(0, 270, 0);
 			piece.material = terrain.mats[i == 0 ? 0 : 2];
 		}
-		Add<Animator>("Anemona").gameObject.AddComponent<Anemona>().transform.position = new Vector3(2.2f, -0.5f, 6.5f);
+		Add<Animator>("Anemona").gameObject.AddComponent<Anemona>().transform.position = new Vector3(2.2f, -0.5f, 7.5f);
 		Menus(fish);
 		FPS();
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -41,5 +42,26 @@ public abstract class GameTest
 	protected static T Find<T>(string name) where T : Component
 	{
 		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	/// <summary>
+	/// A frame apart, then the thing onto the fish for the next frame's contacts.
+	/// </summary>
+	protected static void Touch(Component thing)
+	{
+		Engine.Frame();
+		thing.transform.position = Fish.Instance.transform.position;
+		Engine.Frame();
+	}
+
+	protected static void Die()
+	{
+		Fish.Instance.gameObject.SendMessage("OnGrab");
+		Engine.Run(0.6f);
+	}
+
+	protected static List<GameObject> Formations()
+	{
+		return Engine.objects.FindAll(go => go.name.StartsWith("Formation"));
 	}
 }
