@@ -9,9 +9,12 @@ public class BuyButton : MonoBehaviour
 	/// </summary>
 	public enum GoldPack { GOLD_5, GOLD_15, GOLD_50, GOLD_150, GOLD_500};
 	public GoldPack packType;
+	private int[] packCoins = new int[]{5, 15, 50, 150, 500};
 	
 	private void OnClick()
 	{
 		Debug.Log ("BuyButton");
+		if (Billing.Purchase (packType.ToString ()))
+			GameData.AddCoins (packCoins[(int)packType]);
 	}
 }

@@ -8,20 +8,18 @@ public class GameData
     {
         get
         {
-            // This total lives under GoldAmount, separate from the gold_coins key that Fish and
-            // GameManager use.
-            if (!PlayerPrefs.HasKey("GoldAmount"))
+            if (!PlayerPrefs.HasKey("gold_coins"))
             {
                 return 0;
             }
 
-            return PlayerPrefs.GetInt("GoldAmount");
+            return PlayerPrefs.GetInt("gold_coins");
         }
     }
 
 	public static void AddCoins(int amount)
     {
-		PlayerPrefs.SetInt("GoldAmount", gold + amount);
+		PlayerPrefs.SetInt("gold_coins", gold + amount);
     }
 
     public static void EnableCoinsBoost()

@@ -4,5 +4,6 @@ public class Leaderboards : MonoBehaviour
 {
 	void OnClick()
 	{
+		Social.ShowLeaderboardUI();
 	}
 }

@@ -19,6 +19,7 @@ public abstract class GameTest
 		Console.SetOut(output);
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
+		Billing.paid = false;
 		Levels.Register();
 	}
 

@@ -286,6 +286,21 @@ public class MenuTests : GameTest
 		Engine.Frame();
 		Assert.NotNull(GameObject.Find("EnemiesMeniAnim"));
 	}
+
+	[Fact]
+	public void LeaderboardsAsksThePlatformAndGoldPacksAddCoinsOnlyWhenPaid()
+	{
+		Begin();
+		Die();
+		Engine.Run(2);
+		GameObject.Find("Leaderboards").SendMessage("OnClick");
+		Assert.Contains("Social: the platform's leaderboard was asked for", output.ToString());
+		GameObject.Find("GOLD_50").SendMessage("OnClick");
+		Assert.Equal(0, GameManager.Instance.gAmount);
+		Billing.paid = true;
+		GameObject.Find("GOLD_50").SendMessage("OnClick");
+		Assert.Equal(50, GameManager.Instance.gAmount);
+	}
 }
 
 public class LookTests : GameTest
