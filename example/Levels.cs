@@ -84,9 +84,9 @@ public static class Levels
 		manager.price_500 = Add<UILabel>("price_500");
 
 		EnemyManager enemies = Add<EnemyManager>("EnemyManager");
-		enemies.formationsLeft = new GameObject[] { Formation("FormationLeft", -2.1f, -1.4f) };
-		enemies.formationsReight = new GameObject[] { Formation("FormationRight", 1.4f, 2.1f) };
-		enemies.formationsCenter = new GameObject[] { Formation("FormationCenter", 0, 0) };
+		enemies.formationsLeft = new GameObject[] { Formation("FormationLeft", -1.75f, 1.5f) };
+		enemies.formationsReight = new GameObject[] { Formation("FormationRight", 1.75f, 1.5f) };
+		enemies.formationsCenter = new GameObject[] { Formation("FormationCenter", 0, 2) };
 		enemies.InstatiatePosition = new Vector3(0, 0, 12);
 		enemies.InstatiatePosition1 = new Vector3(0, 0, 13);
 		enemies.enemySnds = new AudioClip[] { Clip("enemy1"), Clip("enemy2") };
@@ -215,15 +215,15 @@ public static class Levels
 
 	/// <summary>
 	/// A formation prefab: a root with Enemy and a collider across its row, and a row of piranhas
-	/// with a gap where the two given places are left out.
+	/// with a gap of the given width.
 	/// </summary>
-	static GameObject Formation(string name, float gapFrom, float gapTo)
+	static GameObject Formation(string name, float gap, float width)
 	{
 		Enemy formation = Add<Enemy>(name);
 		Box(formation.gameObject, 6, 0.3f);
 		for (int i = -3; i <= 3; i++)
 		{
-			if (i * 0.7f >= gapFrom - 0.01f && i * 0.7f <= gapTo + 0.01f)
+			if (Mathf.Abs(i * 0.7f - gap) < width / 2)
 				continue;
 			Animator piranha = Add<Animator>("Piranha", formation.transform);
 			piranha.gameObject.tag = "Enemy";

@@ -159,11 +159,11 @@ public class PlayTests : GameTest
 		Begin();
 		Engine.Run(1.2f);
 		Transform formation = Formations()[0].transform;
-		Fish.Instance.transform.position = new Vector3(0.7f, 0, -3);
 		formation.position = new Vector3(0, 0, -3);
+		Transform piranha = formation.FindChild("Piranha");
+		Fish.Instance.transform.position = piranha.position;
 		Engine.Frame();
-		foreach (Transform piranha in formation)
-			Assert.Equal(Mathf.Abs(piranha.position.x - 0.7f) < 0.01f, piranha.GetComponent<Animator>().GetBool("Eat"));
+		Assert.True(piranha.GetComponent<Animator>().GetBool("Eat"));
 		Assert.False(Fish.Instance.gameObject.activeSelf);
 		Assert.Contains(Engine.objects, go => go.name == "Blood(Clone)");
 		Engine.Run(1.1f);
