@@ -15,6 +15,9 @@ public class JobTests : GameTest
 		Engine.Click(100);
 		Assert.Contains("Loading level 1 Level1", output.ToString());
 		Assert.NotNull(GameObject.Find("Fish"));
+		Load(0);
+		Engine.Press(KeyCode.Return);
+		Assert.NotNull(GameObject.Find("Fish"));
 	}
 
 	[Fact]
@@ -34,13 +37,13 @@ public class JobTests : GameTest
 
 public class PlayTests : GameTest
 {
-	float Steer(params KeyCode[] keys)
+	float Steer(float gap, params KeyCode[] keys)
 	{
 		Begin();
 		foreach (KeyCode key in keys)
 		{
 			Engine.Press(key);
-			Engine.Run(0.1f);
+			Engine.Run(gap);
 		}
 		Engine.Run(1);
 		return Fish.Instance.transform.position.x;
@@ -49,10 +52,9 @@ public class PlayTests : GameTest
 	[Fact]
 	public void SteeringDashesBrakesStaysInBoundsAndScrollsTheTerrain()
 	{
-		float one = Steer(KeyCode.LeftArrow);
-		Assert.True(one < -0.5f);
-		Assert.True(Steer(KeyCode.LeftArrow, KeyCode.LeftArrow) < one - 0.3f);
-		Assert.True(Steer(KeyCode.LeftArrow, KeyCode.RightArrow) > one + 0.3f);
+		Assert.True(Steer(0.1f, KeyCode.LeftArrow) < -0.5f);
+		Assert.True(Steer(0.1f, KeyCode.LeftArrow, KeyCode.LeftArrow) < Steer(0.3f, KeyCode.LeftArrow, KeyCode.LeftArrow) - 0.1f);
+		Assert.True(Steer(0.1f, KeyCode.LeftArrow, KeyCode.RightArrow) < Steer(0.3f, KeyCode.LeftArrow, KeyCode.RightArrow) - 0.2f);
 		Begin();
 		Engine.Click(700);
 		Engine.Run(0.5f);
@@ -246,22 +248,21 @@ public class MenuTests : GameTest
 		Shop shop = Find<Shop>("Shop");
 		SaveMe saveMe = Find<SaveMe>("SaveMe");
 		shop.gameObject.SendMessage("Show");
+		saveMe.inShop = true;
 		Engine.Run(0.5f);
 		Assert.Equal(shop.inPosition.x, shop.transform.position.x, 0.1f);
-		Engine.Run(2.5f);
-		Assert.Contains("txtScr: 0", output.ToString());
 		PlayerPrefs.SetInt("gold_coins", 3);
-		saveMe.inShop = true;
 		shop.Hide();
-		Engine.Run(0.5f);
+		Engine.Run(2.2f);
 		Assert.Equal(shop.outPosition.x, shop.transform.position.x, 0.1f);
 		Assert.Contains("txtGold: 3", output.ToString());
-		Assert.True(saveMe.slider.value < 0.9f);
+		Assert.DoesNotContain("txtScr: ", output.ToString());
 		PlayerPrefs.SetInt("SaveMe", 5);
 		GameObject.Find("Close").SendMessage("OnClick");
 		Engine.Frame();
 		Assert.Equal(0, PlayerPrefs.GetInt("SaveMe"));
 		Assert.Equal(saveMe.outPosition, saveMe.transform.position);
+		Assert.Contains("txtScr: 0", output.ToString());
 	}
 
 	[Fact]
@@ -321,10 +322,10 @@ public class LookTests : GameTest
 		Engine.Run(0.3f);
 		Assert.NotEqual(color, blink.color);
 		Assert.NotEqual(frame, icon.spriteName);
-		Assert.NotEqual(icon.color, Find<UISprite>("TapRight").color);
+		Assert.Equal(1.2f, icon.color.a + Find<UISprite>("TapRight").color.a, 0.01f);
 		Animator anemone = Find<Animator>("Anemona");
 		float tilt = GameObject.Find("Anemona").transform.localEulerAngles.z;
-		Assert.True(tilt <= 60.01f || tilt >= 299.99f);
+		Assert.True(tilt != 0 && (tilt <= 60.01f || tilt >= 299.99f));
 		Assert.Equal(0.5f, anemone.GetFloat("distance"), 0.01f);
 		Engine.Run(2);
 		Assert.Matches("FPSDisplay: FPS: 2[456]\n", output.ToString());
