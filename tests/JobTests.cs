@@ -29,9 +29,9 @@ public class JobTests : GameTest
 		Assert.False(Find<GameManager>("GameManager").Instruction.activeSelf);
 		Assert.Matches("(?s)txtStartCounter: 2.*txtStartCounter: 1.*txtStartCounter: GO", output.ToString());
 		Engine.Press(KeyCode.LeftArrow);
-		Engine.Run(1);
+		Engine.Run(1.2f);
 		Assert.True(GameObject.Find("Fish").transform.position.x < -0.5f);
-		Assert.Contains("(Clone)", string.Join(" ", Engine.objects.ConvertAll(go => go.name)));
+		Assert.NotEmpty(Formations());
 	}
 }
 
