@@ -12,6 +12,7 @@ public class JobTests : GameTest
 		Engine.Run(1.5f);
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Find<EnemiesMeniAnim>("EnemiesMeniAnim").text.enabled);
+		Assert.Equal(1, Find<SpriteRenderer>("Logo").color.a);
 		Engine.Click(100);
 		Assert.Contains("Loading level 1 Level1", output.ToString());
 		Assert.NotNull(GameObject.Find("Fish"));
@@ -28,6 +29,7 @@ public class JobTests : GameTest
 		Engine.Run(2.1f);
 		Assert.False(Find<GameManager>("GameManager").Instruction.activeSelf);
 		Assert.Matches("(?s)txtStartCounter: 2.*txtStartCounter: 1.*txtStartCounter: GO", output.ToString());
+		Assert.Contains("Sound: tension", output.ToString());
 		Engine.Press(KeyCode.LeftArrow);
 		Engine.Run(1.2f);
 		Assert.True(GameObject.Find("Fish").transform.position.x < -0.5f);

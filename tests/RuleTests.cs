@@ -30,10 +30,19 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void TooFewCoinsShowResultsAndEndThePendingContinue()
+	public void TimeoutOrTooFewCoinsShowResultsAndEndThePendingContinue()
 	{
+		PlayerPrefs.SetInt("gold_coins", 1);
+		Begin();
+		Die();
+		Engine.Run(1);
+		Assert.DoesNotContain("txtScr: ", output.ToString());
+		Engine.Run(2.6f);
+		Assert.Contains("txtScr: 0", output.ToString());
+		Assert.Equal(1, PlayerPrefs.GetInt("gold_coins"));
+
+		PlayerPrefs.SetInt("gold_coins", 0);
 		PlayerPrefs.SetInt("SaveMe", 4);
-		PlayerPrefs.SetInt("goldAmounNeeded", 1);
 		Load(1);
 		Engine.Run(2.2f);
 		Assert.False(Find<GameManager>("GameManager").SaveMe());
