@@ -170,6 +170,7 @@ public static class Levels
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent;
+		go.transform.localPosition = Vector3.zero;
 		return go.AddComponent<T>();
 	}
 
