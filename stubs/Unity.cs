@@ -290,9 +290,8 @@ namespace UnityEngine
 		internal override bool Overlaps(Collider other)
 		{
 			BoxCollider b = other as BoxCollider;
-			Vector3 d = transform.position - b.transform.position;
-			return Mathf.Abs(d.x) < Half(this).x + Half(b).x && Mathf.Abs(d.y) < Half(this).y + Half(b).y
-				&& Mathf.Abs(d.z) < Half(this).z + Half(b).z;
+			Vector3 d = transform.position - b.transform.position, reach = Half(this) + Half(b);
+			return Mathf.Abs(d.x) < reach.x && Mathf.Abs(d.y) < reach.y && Mathf.Abs(d.z) < reach.z;
 		}
 
 		static Vector3 Half(BoxCollider c)
